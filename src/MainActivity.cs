@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Android.App;
 using Android.Content;
-using Android.Content.PM;
 using Android.Graphics;
 using Android.OS;
 using Android.Views;
