@@ -106,6 +106,11 @@ namespace SnookerScoreBoard.Example
                 }
                 screen.Append('\n');
             }
+            IListAdapter items = (view as ListView)?.Adapter;
+            for (int i = 0; items != null && i < items.Count; i++)
+            {
+                screen.Append("  - " + items.GetItem(i) + "\n");
+            }
             ViewGroup group = view as ViewGroup;
             for (int i = 0; group != null && i < group.ChildCount; i++)
             {

@@ -357,11 +357,12 @@ namespace SnookerScoreBoard
             Button historyButton = FindViewById<Button>(Resource.Id.HistoryButton01);
             historyButton.Click += (s, e) =>
             {
-                // The history dialog shows the gameHistory layout. ShotHistory itself is not bound
-                // to it here.
+                // The history dialog shows the gameHistory layout, with ShotHistory bound to its
+                // list, newest first.
                 RunOnUiThread (() => {
                     LayoutInflater layoutInflater = (LayoutInflater)GetSystemService (Context.LayoutInflaterService);
                     View viewLayout = layoutInflater.Inflate(Resource.Layout.gameHistory, null);
+                    ((ListView)viewLayout.FindViewById(Resource.Id.ordersList)).Adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, ShotHistory);
                     AlertDialog.Builder builder = new AlertDialog.Builder(this);
                     builder.SetView(viewLayout);
                     builder.Show();

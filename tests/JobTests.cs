@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using SnookerScoreBoard.Example;
 using Xunit;
@@ -46,6 +47,7 @@ namespace SnookerScoreBoard.Tests
             Assert.Contains("playerOneName: Ann", screen);
             Assert.Contains("playerTwoName: Bob", screen);
             Assert.Contains("== dialog: Bobs Handicap ==", screen);
+            Assert.Contains("  - Ann potted red", Play("back", "tap RedBallButton", "tap HistoryButton01"));
         }
 
         [Fact]
@@ -181,6 +183,16 @@ namespace SnookerScoreBoard.Tests
             Assert.Contains("RedBallButton: 15", screen);
             Assert.Contains("YellowBallButton:", screen);
             Assert.Contains("playerTwoWinningFrame: 1", screen);
+        }
+
+        [Fact]
+        public void HistoryListsTheFramesShotsNewestFirst()
+        {
+            string[] screen = Play("tap RedBallButton", "tap tickButton", "tap WhiteBallButton", "tap BlueBallButton", "tap HistoryButton01");
+            int list = Array.IndexOf(screen, "ordersList:");
+            Assert.Equal(new[] { "  - Player 2 fouled on blue", "  - End of Player 1s turn", "  - Player 1 potted red", "" }, screen.Skip(list + 1));
+            screen = Play("back", "tap newGameButton", "tap HistoryButton01");
+            Assert.Equal("ordersList:", screen[screen.Length - 2]);
         }
 
         [Fact]

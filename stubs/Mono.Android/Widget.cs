@@ -113,6 +113,7 @@ namespace Android.Views
                 case "TextView": view = new TextView(); break;
                 case "Button": view = new Button(); break;
                 case "EditText": view = new EditText(); break;
+                case "ListView": view = new ListView(); break;
                 default: throw new InvalidOperationException("Error inflating class " + element.Name.LocalName);
             }
 
@@ -168,5 +169,53 @@ namespace Android.Widget
 
     public class LinearLayout : Android.Views.ViewGroup
     {
+    }
+
+    public class ListView : Android.Views.ViewGroup
+    {
+        public IListAdapter Adapter { get; set; }
+    }
+
+    public interface IListAdapter
+    {
+        int Count { get; }
+        object GetItem(int position);
+    }
+
+    /// <summary>
+    /// Shows the items of the list it is given, as that list stands when it is read.
+    /// </summary>
+    public class ArrayAdapter<T> : IListAdapter
+    {
+        readonly IList<T> objects;
+
+        public ArrayAdapter(Android.Content.Context context, int textViewResourceId, IList<T> objects)
+        {
+            this.objects = objects;
+        }
+
+        public int Count
+        {
+            get { return objects.Count; }
+        }
+
+        public object GetItem(int position)
+        {
+            return objects[position];
+        }
+    }
+}
+
+namespace Android
+{
+    /// <summary>
+    /// Android's own resources that the app names.
+    /// </summary>
+    public static class Resource
+    {
+        public static class Layout
+        {
+            public const int SimpleListItem1 = 17367043;
+        }
     }
 }
