@@ -290,9 +290,9 @@ namespace SnookerScoreBoard
                 {
                     if(blackOnTable)
                     {
-                        // Black stays on the table while this comparison is equal, so its 7 points
-                        // remain in the points left total.
-                        if(playerOneScore != playerTwoScore)
+                        // Black stays on the table while the scores are level before it is potted,
+                        // so its 7 points remain in the points left total.
+                        if(PlayerOneScore != PlayerTwoScore)
                         {
                             blackOnTable = false;
                         }

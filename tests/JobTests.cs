@@ -111,6 +111,20 @@ namespace SnookerScoreBoard.Tests
         }
 
         [Fact]
+        public void TheBlackStaysOnLevelScoresAndLeavesOtherwise()
+        {
+            Play(FifteenReds);
+            Play("tap YellowBallButton", "tap YellowBallButton", "tap GreenBallButton", "tap BrownBallButton", "tap BlueBallButton", "tap PinkBallButton");
+            string[] screen = Play("tap playerTwoScore", "type 37", "ok", "tap BlackBallButton");
+            Assert.Contains("playerOneScore: 44", screen);
+            Assert.Contains("pointsLeftText: Points Left: 7", screen);
+
+            screen = Play("tap BlackBallButton");
+            Assert.Contains("playerOneScore: 51", screen);
+            Assert.Contains("pointsLeftText: Points Left: 0", screen);
+        }
+
+        [Fact]
         public void AFoulCostsTheBallsValueAndPassesTheTurn()
         {
             string[] screen = Play("tap WhiteBallButton", "tap BlueBallButton");
