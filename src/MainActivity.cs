@@ -177,10 +177,11 @@ namespace SnookerScoreBoard
                 else
                 {
                     // This covers a colour taken after a red, or a foul on this colour when one is
-                    // pending. The ball stays on the table.
-                    AddScore(2);
-
+                    // pending. The ball stays on the table. The break entry is added before the
+                    // score, so a foul's BreakOver clears it from the next player's break.
                     setCurrentBreak (Resource.Id.y1, Resource.Drawable.YellowBall);
+
+                    AddScore(2);
                 }
 
                 lastBall = 2;
@@ -204,9 +205,9 @@ namespace SnookerScoreBoard
                 }
                 else
                 {
-                    AddScore(3);
-
                     setCurrentBreak (Resource.Id.g1, Resource.Drawable.GreenBall);
+
+                    AddScore(3);
                 }
 
                 lastBall = 3;
@@ -228,9 +229,9 @@ namespace SnookerScoreBoard
                 }
                 else
                 {
-                    AddScore(4);
-
                     setCurrentBreak (Resource.Id.br1, Resource.Drawable.BrownBall);
+
+                    AddScore(4);
                 }
 
                 lastBall = 4;
@@ -252,9 +253,9 @@ namespace SnookerScoreBoard
                 }
                 else
                 {
-                    AddScore(5);
-
                     setCurrentBreak (Resource.Id.bl1, Resource.Drawable.BlueBall);
+
+                    AddScore(5);
                 }
 
                 lastBall = 5;
@@ -276,9 +277,9 @@ namespace SnookerScoreBoard
                 }
                 else
                 {
-                    AddScore(6);
-
                     setCurrentBreak (Resource.Id.p1, Resource.Drawable.PinkBall);
+
+                    AddScore(6);
                 }
 
                 lastBall = 6;
@@ -306,9 +307,9 @@ namespace SnookerScoreBoard
                 }
                 else
                 {
-                    AddScore(7);
-
                     setCurrentBreak (Resource.Id.black1, Resource.Drawable.BlackBall);
+
+                    AddScore(7);
                 }
 
                 lastBall = 7;

@@ -131,6 +131,7 @@ namespace SnookerScoreBoard.Tests
             Assert.Contains("playerOneScore: -5", screen);
             Assert.Contains("playerTwoName: Player 2 [bold]", screen);
             Assert.Contains("BlueBallButton:", screen);
+            Assert.Contains("bl1:", screen);
         }
 
         [Fact]
