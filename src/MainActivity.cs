@@ -435,6 +435,14 @@ namespace SnookerScoreBoard
             PlayerOneActive = true;
             nextScoreFoul = false;
 
+            //Resetting the current break and its per-ball counters
+            FindViewById<TextView>(Resource.Id.currentBreakText).Text = "Current Break: 0";
+            foreach(int breakCounter in new[] { Resource.Id.r1, Resource.Id.y1, Resource.Id.g1, Resource.Id.br1, Resource.Id.bl1, Resource.Id.p1, Resource.Id.black1 })
+            {
+                FindViewById<Button>(breakCounter).SetBackgroundColor (Color.Transparent);
+                FindViewById<Button>(breakCounter).Text = "";
+            }
+
             //Clear shot history
             ShotHistory = new List<string>();
 

@@ -197,6 +197,8 @@ namespace SnookerScoreBoard.Tests
             Assert.Contains("playerTwoScore: 0", screen);
             Assert.Contains("RedBallButton: 15", screen);
             Assert.Contains("YellowBallButton:", screen);
+            Assert.Contains("y1:", screen);
+            Assert.Contains("currentBreakText: Current Break: 0", screen);
             Assert.Contains("playerTwoWinningFrame: 1", screen);
         }
 
