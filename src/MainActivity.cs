@@ -148,12 +148,12 @@ namespace SnookerScoreBoard
                         setCurrentBreak (Resource.Id.r1, Resource.Drawable.RedBall);
 
                         AddScore(1);
+
+                        // The colour handlers read lastBall to tell a colour taken after a red from
+                        // one taken in the final clearance, so only a red really potted sets it.
+                        lastBall = 1;
                     }
                 }
-
-                // The colour handlers read lastBall to tell a colour taken after a red from one
-                // taken in the final clearance.
-                lastBall = 1;
             };
             Button yellowBallButton2 = FindViewById<Button>(Resource.Id.YellowBallButton);
             yellowBallButton2.Click += (s, e) =>
