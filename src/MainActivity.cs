@@ -123,8 +123,8 @@ namespace SnookerScoreBoard
             };
 
             //Red Ball Event
-            Button redBallButton1 = FindViewById<Button>(Resource.Id.RedBallButton);
-            redBallButton1.Click += (s, e) =>
+            Button redBallButton = FindViewById<Button>(Resource.Id.RedBallButton);
+            redBallButton.Click += (s, e) =>
             {
                 // While a foul is pending, a red only applies the penalty, and the red count is
                 // left unchanged.
@@ -155,8 +155,8 @@ namespace SnookerScoreBoard
                     }
                 }
             };
-            Button yellowBallButton2 = FindViewById<Button>(Resource.Id.YellowBallButton);
-            yellowBallButton2.Click += (s, e) =>
+            Button yellowBallButton = FindViewById<Button>(Resource.Id.YellowBallButton);
+            yellowBallButton.Click += (s, e) =>
             {
                 // A colour is treated as cleared from the table only when no foul is pending, the
                 // reds are gone and the previous ball was not a red. In any other case the pot is
@@ -186,8 +186,8 @@ namespace SnookerScoreBoard
 
                 lastBall = 2;
             };
-            Button greenBallButton3 = FindViewById<Button>(Resource.Id.GreenBallButton);
-            greenBallButton3.Click += (s, e) =>
+            Button greenBallButton = FindViewById<Button>(Resource.Id.GreenBallButton);
+            greenBallButton.Click += (s, e) =>
             {
                 // Colours are cleared in order, so green only leaves the table once yellow has.
                 // Before that, a green is scored as a colour taken after a red.
@@ -212,8 +212,8 @@ namespace SnookerScoreBoard
 
                 lastBall = 3;
             };
-            Button brownBallButton4 = FindViewById<Button>(Resource.Id.BrownBallButton);
-            brownBallButton4.Click += (s, e) =>
+            Button brownBallButton = FindViewById<Button>(Resource.Id.BrownBallButton);
+            brownBallButton.Click += (s, e) =>
             {
                 if(!nextScoreFoul && !greenOnTable)
                 {
@@ -236,8 +236,8 @@ namespace SnookerScoreBoard
 
                 lastBall = 4;
             };
-            Button blueBallButton5 = FindViewById<Button>(Resource.Id.BlueBallButton);
-            blueBallButton5.Click += (s, e) =>
+            Button blueBallButton = FindViewById<Button>(Resource.Id.BlueBallButton);
+            blueBallButton.Click += (s, e) =>
             {
                 if(!nextScoreFoul && !brownOnTable)
                 {
@@ -260,8 +260,8 @@ namespace SnookerScoreBoard
 
                 lastBall = 5;
             };
-            Button pinkBallButton6 = FindViewById<Button>(Resource.Id.PinkBallButton);
-            pinkBallButton6.Click += (s, e) =>
+            Button pinkBallButton = FindViewById<Button>(Resource.Id.PinkBallButton);
+            pinkBallButton.Click += (s, e) =>
             {
                 if(!nextScoreFoul && !blueOnTable)
                 {
@@ -284,8 +284,8 @@ namespace SnookerScoreBoard
 
                 lastBall = 6;
             };
-            Button blackBallButton7 = FindViewById<Button>(Resource.Id.BlackBallButton);
-            blackBallButton7.Click += (s, e) =>
+            Button blackBallButton = FindViewById<Button>(Resource.Id.BlackBallButton);
+            blackBallButton.Click += (s, e) =>
             {
                 if(!nextScoreFoul && !pinkOnTable)
                 {
