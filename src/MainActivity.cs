@@ -172,7 +172,7 @@ namespace SnookerScoreBoard
                         setCurrentBreak (Resource.Id.y1, Resource.Drawable.YellowBall);
                     }
 
-                    ((TextView)FindViewById<Button>(Resource.Id.YellowBallButton)).Text = "0";
+                    FindViewById<Button>(Resource.Id.YellowBallButton).Text = "0";
                 }
                 else
                 {
@@ -201,7 +201,7 @@ namespace SnookerScoreBoard
                         setCurrentBreak (Resource.Id.g1, Resource.Drawable.GreenBall);
                     }
 
-                    ((TextView)FindViewById<Button>(Resource.Id.GreenBallButton)).Text = "0";
+                    FindViewById<Button>(Resource.Id.GreenBallButton).Text = "0";
                 }
                 else
                 {
@@ -225,7 +225,7 @@ namespace SnookerScoreBoard
                         setCurrentBreak (Resource.Id.br1, Resource.Drawable.BrownBall);
                     }
 
-                    ((TextView)FindViewById<Button>(Resource.Id.BrownBallButton)).Text = "0";
+                    FindViewById<Button>(Resource.Id.BrownBallButton).Text = "0";
                 }
                 else
                 {
@@ -249,7 +249,7 @@ namespace SnookerScoreBoard
                         setCurrentBreak (Resource.Id.bl1, Resource.Drawable.BlueBall);
                     }
 
-                    ((TextView)FindViewById<Button>(Resource.Id.BlueBallButton)).Text = "0";
+                    FindViewById<Button>(Resource.Id.BlueBallButton).Text = "0";
                 }
                 else
                 {
@@ -273,7 +273,7 @@ namespace SnookerScoreBoard
                         setCurrentBreak (Resource.Id.p1, Resource.Drawable.PinkBall);
                     }
 
-                    ((TextView)FindViewById<Button>(Resource.Id.PinkBallButton)).Text = "0";
+                    FindViewById<Button>(Resource.Id.PinkBallButton).Text = "0";
                 }
                 else
                 {
@@ -303,7 +303,7 @@ namespace SnookerScoreBoard
                         setCurrentBreak (Resource.Id.black1, Resource.Drawable.BlackBall);
                     }
 
-                    ((TextView)FindViewById<Button>(Resource.Id.BlackBallButton)).Text = "0";
+                    FindViewById<Button>(Resource.Id.BlackBallButton).Text = "0";
                 }
                 else
                 {
@@ -410,7 +410,7 @@ namespace SnookerScoreBoard
             // drawable. Later pots in the same break parse the number and add one.
             try
             {
-                ((TextView)FindViewById<Button>(buttonResource)).Text = (int.Parse (((TextView)FindViewById<Button>(buttonResource)).Text) + 1).ToString();
+                FindViewById<Button>(buttonResource).Text = (int.Parse (FindViewById<Button>(buttonResource).Text) + 1).ToString();
             }
             catch
             {
@@ -478,19 +478,19 @@ namespace SnookerScoreBoard
             RedBallsLeft = 15;
             Button redBall = FindViewById<Button>(Resource.Id.RedBallButton);
             redBall.Text = RedBallsLeft.ToString();
-            TextView yellowBall = ((TextView)FindViewById<Button>(Resource.Id.YellowBallButton));
+            Button yellowBall = FindViewById<Button>(Resource.Id.YellowBallButton);
             // The colour buttons are cleared to empty text. During the final clearance, the
             // handlers set this text to "0".
             yellowBall.Text = "";
-            TextView greenBall = ((TextView)FindViewById<Button>(Resource.Id.GreenBallButton));
+            Button greenBall = FindViewById<Button>(Resource.Id.GreenBallButton);
             greenBall.Text = "";
-            TextView brownBall = ((TextView)FindViewById<Button>(Resource.Id.BrownBallButton));
+            Button brownBall = FindViewById<Button>(Resource.Id.BrownBallButton);
             brownBall.Text = "";
-            TextView blueBall = ((TextView)FindViewById<Button>(Resource.Id.BlueBallButton));
+            Button blueBall = FindViewById<Button>(Resource.Id.BlueBallButton);
             blueBall.Text = "";
-            TextView pinkBall = ((TextView)FindViewById<Button>(Resource.Id.PinkBallButton));
+            Button pinkBall = FindViewById<Button>(Resource.Id.PinkBallButton);
             pinkBall.Text = "";
-            TextView blackBall = ((TextView)FindViewById<Button>(Resource.Id.BlackBallButton));
+            Button blackBall = FindViewById<Button>(Resource.Id.BlackBallButton);
             blackBall.Text = "";
 
             yellowOnTable = true;
