@@ -626,41 +626,34 @@ namespace SnookerScoreBoard
             PlayerOneActive = !PlayerOneActive;
 
             //Resetting individual break count buttons
-            Button redGlitch = FindViewById<Button> (Resource.Id.r1);
+            Button redBreak = FindViewById<Button> (Resource.Id.r1);
             // Clearing both the background and the text returns each counter to the empty state
             // that setCurrentBreak's catch path expects.
-            redGlitch.SetBackgroundColor (Color.Transparent);
-            TextView redBreak = ((TextView)FindViewById<Button>(Resource.Id.r1));
+            redBreak.SetBackgroundColor (Color.Transparent);
             redBreak.Text = "";
 
-            Button yellowGlitch = FindViewById<Button> (Resource.Id.y1);
-            yellowGlitch.SetBackgroundColor (Color.Transparent);
-            TextView yellowBreak = ((TextView)FindViewById<Button>(Resource.Id.y1));
+            Button yellowBreak = FindViewById<Button> (Resource.Id.y1);
+            yellowBreak.SetBackgroundColor (Color.Transparent);
             yellowBreak.Text = "";
 
-            Button greenGlitch = FindViewById<Button> (Resource.Id.g1);
-            greenGlitch.SetBackgroundColor (Color.Transparent);
-            TextView greenBreak = ((TextView)FindViewById<Button>(Resource.Id.g1));
+            Button greenBreak = FindViewById<Button> (Resource.Id.g1);
+            greenBreak.SetBackgroundColor (Color.Transparent);
             greenBreak.Text = "";
 
-            Button brownGlitch = FindViewById<Button> (Resource.Id.br1);
-            brownGlitch.SetBackgroundColor (Color.Transparent);
-            TextView brownBreak = ((TextView)FindViewById<Button>(Resource.Id.br1));
+            Button brownBreak = FindViewById<Button> (Resource.Id.br1);
+            brownBreak.SetBackgroundColor (Color.Transparent);
             brownBreak.Text = "";
 
-            Button blueGlitch = FindViewById<Button> (Resource.Id.bl1);
-            blueGlitch.SetBackgroundColor (Color.Transparent);
-            TextView blueBreak = ((TextView)FindViewById<Button>(Resource.Id.bl1));
+            Button blueBreak = FindViewById<Button> (Resource.Id.bl1);
+            blueBreak.SetBackgroundColor (Color.Transparent);
             blueBreak.Text = "";
 
-            Button pinkGlitch = FindViewById<Button> (Resource.Id.p1);
-            pinkGlitch.SetBackgroundColor (Color.Transparent);
-            TextView pinkBreak = ((TextView)FindViewById<Button>(Resource.Id.p1));
+            Button pinkBreak = FindViewById<Button> (Resource.Id.p1);
+            pinkBreak.SetBackgroundColor (Color.Transparent);
             pinkBreak.Text = "";
 
-            Button blackGlitch = FindViewById<Button> (Resource.Id.black1);
-            blackGlitch.SetBackgroundColor (Color.Transparent);
-            TextView blackBreak = ((TextView)FindViewById<Button>(Resource.Id.black1));
+            Button blackBreak = FindViewById<Button> (Resource.Id.black1);
+            blackBreak.SetBackgroundColor (Color.Transparent);
             blackBreak.Text = "";
 
             //Refresh the interface
