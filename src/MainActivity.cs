@@ -414,9 +414,9 @@ namespace SnookerScoreBoard
             }
             catch
             {
-                Button redBallBreak = FindViewById<Button>(buttonResource);
-                redBallBreak.Text = "1";
-                redBallBreak.SetBackgroundDrawable (Resources.GetDrawable(drawableColour));
+                Button ballBreak = FindViewById<Button>(buttonResource);
+                ballBreak.Text = "1";
+                ballBreak.SetBackgroundDrawable (Resources.GetDrawable(drawableColour));
             }
         }
 
@@ -554,8 +554,8 @@ namespace SnookerScoreBoard
                         // A handicap replaces the score outright rather than adding to it. Text
                         // that will not parse is ignored and leaves the score unchanged.
                         PlayerOneScore = Int32.Parse(txt.Text);
-                        TextView playerTwo = FindViewById<TextView>(Resource.Id.playerOneScore);
-                        playerTwo.Text = PlayerOneScore.ToString();
+                        TextView playerOne = FindViewById<TextView>(Resource.Id.playerOneScore);
+                        playerOne.Text = PlayerOneScore.ToString();
                     }
                     catch
                     {
