@@ -91,9 +91,9 @@ namespace SnookerScoreBoard
 
             //Player Handicap Events
             TextView playerOneScore = FindViewById<TextView>(Resource.Id.playerOneScore);
-                       // Tapping a score opens a handicap entry that sets that player's score
-                       // directly.
-                       playerOneScore.Click += (s, e) =>
+            // Tapping a score opens a handicap entry that sets that player's score
+            // directly.
+            playerOneScore.Click += (s, e) =>
             {
                 //Get the OK dialog view
                 View OK_Box = LayoutInflater.Inflate (Resource.Layout.Playername, null);
