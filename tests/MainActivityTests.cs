@@ -6,9 +6,9 @@ using Xunit;
 namespace SnookerScoreBoard.Tests
 {
     /// <summary>
-    /// One test a job, played on the phone as the example plays it, then the rules they rest on.
+    /// Plays the phone as the example does: each use of the scoreboard, then the rules it rests on.
     /// </summary>
-    public class JobTests
+    public class MainActivityTests
     {
         static readonly string[] FifteenReds = Enumerable.Repeat("tap RedBallButton", 15).ToArray();
 
