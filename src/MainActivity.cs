@@ -437,10 +437,11 @@ namespace SnookerScoreBoard
 
             //Resetting the current break and its per-ball counters
             FindViewById<TextView>(Resource.Id.currentBreakText).Text = "Current Break: 0";
-            foreach(int breakCounter in new[] { Resource.Id.r1, Resource.Id.y1, Resource.Id.g1, Resource.Id.br1, Resource.Id.bl1, Resource.Id.p1, Resource.Id.black1 })
+            foreach(int breakCounterId in new[] { Resource.Id.r1, Resource.Id.y1, Resource.Id.g1, Resource.Id.br1, Resource.Id.bl1, Resource.Id.p1, Resource.Id.black1 })
             {
-                FindViewById<Button>(breakCounter).SetBackgroundColor (Color.Transparent);
-                FindViewById<Button>(breakCounter).Text = "";
+                Button breakCounter = FindViewById<Button>(breakCounterId);
+                breakCounter.SetBackgroundColor (Color.Transparent);
+                breakCounter.Text = "";
             }
 
             //Clear shot history
